@@ -1,0 +1,22 @@
+public enum RewardType
+{
+	GOLD,
+	HEARTS,
+	SHARDS,
+	SECRET_GALLERY
+}
+
+public enum UnlockType
+{
+	MONSTER_KILLS,
+	TAPS,
+	BOSS_KILLS,
+	GOLD,
+	HEARTS,
+	SHARDS,
+	CRITICAL_HIT,
+	PLAYTIME,
+	GALLERY,
+	ARTWORK,
+	BOSS_FAIL
+}
