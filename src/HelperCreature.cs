@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 [Serializable]
-public class HelperCreature
+public partial class HelperCreature
 {
     /// <summary>
     /// A creature becomes visible 10 stages before it activates, e.g. AtGameLevel 30 shows from
