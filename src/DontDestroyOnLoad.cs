@@ -6,6 +6,7 @@ public class DontDestroyOnLoad : MonoBehaviour
 	void Awake () {
 
 		DontDestroyOnLoad (gameObject);
+		TapGame.music = GetComponent<AudioSource> ();
 	}
 
 }

@@ -176,7 +176,6 @@ public class TapsOfEradine
         {
             currentLevel = Level.NextLevel(currentLevel.levelNumber, player.CalculateNumberOfEnemies());
 	        stats.BossKills++;
-	        achievements.IncreaseInBossKills();
 	        if (currentLevel.levelNumber > 400)
 	        {
 		        RestartGame();

@@ -173,7 +173,7 @@ namespace UnityEngine
 
     public class Transform : Component
     {
-        internal Transform parent;
+        public Transform parent { get; private set; }
         internal readonly List<Transform> children = new List<Transform>();
         public Vector3 position;
         public Vector3 localScale = new Vector3(1, 1, 1);
