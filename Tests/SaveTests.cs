@@ -8,16 +8,21 @@ using Xunit;
 public class SaveTests
 {
     [Fact]
-    public void NewGameIsSavedAndLoadsBack()
+    public void ProgressIsSavedAndLoadsBackAfterARestart()
     {
-        PlayerPrefs.DeleteAll();
-        TapGame.toe = null;
-        TapsOfEradine first = TapsOfEradine.LoadSavedData();
+        TapGame game = Play.NewGame();
         Assert.NotEqual(string.Empty, PlayerPrefs.GetString("GameSave"));
+        TapGame.toe.currentLevel.currentCreature = 9;
+        TapGame.toe.player.creatures[1].Level = 3;
+        Play.Enemy(1);
+        game.TapScreen();
+        long gold = TapGame.toe.player.assets.Gold;
 
-        TapsOfEradine second = TapsOfEradine.LoadSavedData();
-        Assert.Equal(1, second.currentLevel.levelNumber);
-        Assert.Equal(first.player.assets.Gold, second.player.assets.Gold);
-        Assert.Equal(first.player.creatures.Select(c => c.Name), second.player.creatures.Select(c => c.Name));
+        Play.Restart();
+
+        Assert.Equal("2", Play.Text("Interface_StageNumber"));
+        Assert.Equal(gold, TapGame.toe.player.assets.Gold);
+        Assert.Equal(new[] { 0, 3 }, TapGame.toe.player.creatures.Take(2).Select(c => c.Level));
+        Assert.Equal(39, TapGame.toe.player.creatures.Count);
     }
 }
