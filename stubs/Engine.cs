@@ -13,7 +13,7 @@ namespace UnityEngine
     public static class Engine
     {
         /// <summary>Game time that one frame moves the clock by.</summary>
-        public const double Step = 0.02;
+        const double Step = 0.02;
         const double Slack = 0.0001;
         const BindingFlags AnyInstance = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 

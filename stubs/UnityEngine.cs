@@ -246,9 +246,9 @@ namespace UnityEngine
     public class ParticleSystem : Component
     {
         public float playbackSpeed = 1;
-        public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = true; }
-        public void Stop() { isPlaying = false; }
+        // Nothing is drawn, so there are no particles to start or stop.
+        public void Play() { }
+        public void Stop() { }
     }
 
     public class Renderer : Component
@@ -290,7 +290,6 @@ namespace UnityEngine
                 string file = Path.Combine(AppContext.BaseDirectory, "Resources", path + ".txt");
                 return File.Exists(file) ? (T)(Object)new TextAsset { name = path, text = File.ReadAllText(file) } : null;
             }
-            if (typeof(T) == typeof(GameObject)) return (T)Load(path);
             T asset = (T)Activator.CreateInstance(typeof(T));
             asset.name = path;
             return asset;
