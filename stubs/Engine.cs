@@ -1,4 +1,4 @@
-// A plain stand-in for the Unity engine's player loop, scripts and scene loading (shared/engine.md).
+// A plain stand-in for the Unity engine's player loop, scripts and scene loading.
 // The clock is simulated: Engine.Frame and Engine.Advance run frames, and Engine.Scenes holds the
 // builders that stand in for the scene files.
 using System;

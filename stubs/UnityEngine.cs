@@ -1,4 +1,4 @@
-// A plain stand-in for the parts of the Unity engine that the scripts call (shared/engine.md).
+// A plain stand-in for the parts of the Unity engine that the scripts call.
 // It is not the engine: objects, components and assets are blank where Unity would have scene
 // data and art.
 using System;
