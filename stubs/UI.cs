@@ -8,15 +8,11 @@ namespace UnityEngine.UI
     public class Graphic : Behaviour
     {
         public Color color = Color.white;
-        /// <summary>The alpha shown over color's own, as the last CrossFadeAlpha set it.</summary>
-        public float alpha { get; private set; } = 1;
 
         public RectTransform rectTransform { get { return (RectTransform)transform; } }
 
-        public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale)
-        {
-            this.alpha = alpha;
-        }
+        // Nothing is drawn, so there is nothing to fade.
+        public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) { }
     }
 
     public class Text : Graphic
