@@ -250,6 +250,7 @@ public class BattleTests
         Assert.True(TapGame.toe.currentLevel.levelNumber < 400);
 
         game.RebootGame();
+        Assert.Equal(0, game.congratsPanel.GetComponentInChildren<Button>().GetComponent<Image>().color.a);
         Engine.Advance(3);
         Assert.False(game.congratsPanel.activeSelf);
         Assert.True(game.enemyStaticObject.activeSelf);

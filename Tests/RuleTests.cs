@@ -118,6 +118,8 @@ public class RuleTests
         Assert.InRange(boss.HeartValue, 2, 4);
         Assert.Equal(1, boss.ShardValue);
         Assert.Equal(0, Creature.GetCreatures(21, 9).Last().ShardValue);
+        TapGame.toe = new TapsOfEradine();
+        Assert.Equal(1, Creature.GetCreatures(30, 9).Last().ShardValue);
 
         Assert.Equal("ERADINE Boss", Creature.GetCreatures(400, 9).Last().Name);
         Assert.Equal("ERADINE Minion", Creature.GetCreatures(405, 9).First().Name);
@@ -156,7 +158,7 @@ public class RuleTests
     public void NumbersAreShortenedByTheirSize()
     {
         Assert.Equal("999", Numberwang.FormatLong(999));
-        Assert.Equal("1000", Numberwang.FormatLong(1000));
+        Assert.Equal("1K", Numberwang.FormatLong(1000));
         Assert.Equal("1K", Numberwang.FormatLong(1999));
         Assert.Equal("2M", Numberwang.FormatLong(2500000));
         Assert.Equal("3B", Numberwang.FormatLong(3000000001));

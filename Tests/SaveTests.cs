@@ -24,5 +24,8 @@ public class SaveTests
         Assert.Equal(gold, TapGame.toe.player.assets.Gold);
         Assert.Equal(new[] { 0, 3 }, TapGame.toe.player.creatures.Take(2).Select(c => c.Level));
         Assert.Equal(39, TapGame.toe.player.creatures.Count);
+
+        string other = TapsOfEradine.ObjectToString(new System.Version(1, 2));
+        Assert.Throws<System.Runtime.Serialization.SerializationException>(() => TapsOfEradine.StringToObject(other));
     }
 }

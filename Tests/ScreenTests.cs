@@ -47,7 +47,7 @@ public class ScreenTests
         CreaturesScene button = GameObject.Find("CharacterPanel/BuyUpgrade").GetComponent<CreaturesScene>();
         button.LevelUpButton();
         Assert.Equal("Lv. 1", Play.Text("CharacterPanel/LEVEL"));
-        Assert.Equal("DPS: 8", Play.Text("CharacterPanel/DPS"));
+        Assert.Equal("DPS: 11", Play.Text("CharacterPanel/DPS"));
         Assert.Equal("161g", Play.Text("CharacterPanel/BuyUpgrade/Price"));
         Assert.Equal("50g", Play.Text("PlayerGoldAmount"));
         button.LevelUpButton();
@@ -73,6 +73,9 @@ public class ScreenTests
         Play.Script<Navigation>().ShardsScene();
         Engine.Advance(0.1);
         Assert.Equal("AT LVL 10", Play.Text("RewardPanel0000/WantedLevel"));
+        Play.Click("RewardPanel0000/UnlockButton");
+        Engine.Advance(0.1);
+        Assert.Equal(10, TapGame.toe.player.assets.Hearts);
 
         TapGame.toe.currentLevel.levelNumber = 10;
         Play.Load("RewardsScene");
@@ -127,7 +130,7 @@ public class ScreenTests
 
         Assert.Equal("1K", Play.Text("TapsValue"));
         Assert.Equal("3", Play.Text("BossFailsValue"));
-        Assert.Equal("02:05:07", Play.Text("TimePlayed"));
+        Assert.Equal("26:05:07", Play.Text("TimePlayed"));
         Assert.Equal("0d", Play.Text("DaysPlayed"));
     }
 
@@ -141,9 +144,11 @@ public class ScreenTests
         Assert.Equal(1, TapGame.toe.achievements.acheivementList[2].Progress);
 
         TapGame.toe.achievements.acheivementList[0].Progress = 150;
+        TapGame.toe.achievements.acheivementList[1].Progress = 1000000;
         Play.Script<Navigation>().Achievements();
         Engine.Advance(0.1);
-        Assert.Equal("Tap 1000 times", Play.Text("Achievement000/AchievementTitle"));
+        Assert.Equal("Tap 1K times", Play.Text("Achievement000/AchievementTitle"));
+        Assert.Equal("Kill 1M Monsters", Play.Text("Achievement001/AchievementTitle"));
         Assert.Equal("Collect", Play.Text("Achievement000/GetReward/Text"));
         long hearts = TapGame.toe.player.assets.Hearts;
 

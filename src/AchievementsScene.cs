@@ -74,16 +74,15 @@ public class AchievementsScene : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Writes one achievement's state into panel number i. Callers pass only achievements that
-	/// still have an uncollected tier.
+	/// Writes one achievement's state into panel number i.
 	/// </summary>
 	private void updateAchievement (toeAchievement toeA, int i)
 	{
-		// The current goal is the first tier not yet complete. Title and progress text both show
-		// its unlockAmount.
+		// The current goal is the first tier not yet complete, or the last tier once all are.
+		// Title and progress text both show its unlockAmount.
 		AcheivementStatus status = toeA.statii.Find ( t=> {
 			return !t.isComplete;
-		});
+		}) ?? toeA.statii [toeA.statii.Count - 1];
 		
 		
 		GameObject playerText = GameObject.Find (string.Format("Achievement{0}/AchievementTitle", i.ToString ("000")));
@@ -104,11 +103,11 @@ public class AchievementsScene : MonoBehaviour
 		fetchedImage.color = Color.white;
 		
 		
-		// The next payout is the first uncollected tier. Its rewardAmount is shown as the cost
-		// even when the button reads "Reward".
+		// The next payout is the first uncollected tier, or the last tier once all are collected.
+		// Its rewardAmount is shown as the cost even when the button reads "Reward".
 		AcheivementStatus status2 = toeA.statii.Find ( t=> {
 			return !t.isCollected;
-		});
+		}) ?? toeA.statii [toeA.statii.Count - 1];
 		
 		List<AcheivementStatus> uncollected = toeA.statii.FindAll (t => {
 			return !t.isCollected && t.isComplete;
@@ -193,8 +192,9 @@ public class AchievementsScene : MonoBehaviour
 			}
 		}
 		
-		// Refreshes every panel. Once the last tier is collected, the panel is skipped and left as
-		// last drawn.
+		// Redraws this panel, which UpdateInterface skips once its last tier is collected, then
+		// refreshes every other panel.
+		updateAchievement (achieveA, achievementId);
 		UpdateInterface ();
 	}
 	#endregion

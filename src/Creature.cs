@@ -94,7 +94,7 @@ public class Creature
         // drops 2-4 hearts and one shard.
         if (level % 10 == 0 && level > 0)
         {
-            var playerDPS = (TapGame.toe == null ? 0 : TapGame.toe.player.abilities[0].DPS);
+            var playerDPS = (TapGame.toe == null || TapGame.toe.player == null || TapGame.toe.player.abilities == null || TapGame.toe.player.abilities.Count == 0 ? 0 : TapGame.toe.player.abilities[0].DPS);
             Boss.HitPoints = playerDPS * rnd.Next(30, 100) +
                       (long)(rnd.Next(15 * level, 25 * level) * 1.61);
             Boss.HeartValue = rnd.Next(2, 5);

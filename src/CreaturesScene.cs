@@ -260,9 +260,9 @@ public class CreaturesScene : MonoBehaviour
                         TapGame.toe.player.creatures[index].isActive = true;
                         TapGame.toe.player.assets.Gold = TapGame.toe.player.assets.Gold -(helper.creature.LevelUpCost);
                         TapGame.toe.player.creatures[index].Level++;
-                        // The new DPS is the gain that was shown on the button before the
+                        // DPS grows by the gain that was shown on the button before the
                         // purchase.
-                        TapGame.toe.player.creatures[index].DPS = TapGame.toe.player.creatures[index].LevelUpDPS;
+                        TapGame.toe.player.creatures[index].DPS += TapGame.toe.player.creatures[index].LevelUpDPS;
                         // Cost and gain both grow by 1.61 per level with truncation, so a cost of
                         // 100 becomes 161, then 259.
                         TapGame.toe.player.creatures[index].LevelUpCost = (long)(TapGame.toe.player.creatures[index].LevelUpCost * 

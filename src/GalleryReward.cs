@@ -62,7 +62,7 @@ public class GalleryReward
                 returnVal.Add(new GalleryReward()
                 {
                     GalleryDescription = string.Empty,
-                    GalleryImageName = string.Format("GUI/Rewards/{1}/{0}/{0}_0{2}", CreatureName, Zone, i),
+                    GalleryImageName = string.Format("GUI/Rewards/{1}/{0}/{0}_{2:00}", CreatureName, Zone, i),
                     GalleryImageTitle = string.Format("{0} XXX", CreatureName),
                     GallerytRewardId = i - 1,
                     NSFW = false,

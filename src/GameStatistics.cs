@@ -60,8 +60,8 @@ public class GameStatistics : MonoBehaviour
 
         go = GameObject.Find("TimePlayed");
         t = go.GetComponent<Text>();
-        // Hours shows only the hours part of the span, so 26 hours of play shows as "02".
-        t.text = string.Format("{0}:{1}:{2}", TapGame.toe.stats.timePlayed.Hours.ToString("00"), TapGame.toe.stats.timePlayed.Minutes.ToString("00"), TapGame.toe.stats.timePlayed.Seconds.ToString("00"));
+        // Hours are the whole hours of the span, so 26 hours of play shows as "26".
+        t.text = string.Format("{0}:{1}:{2}", ((int)TapGame.toe.stats.timePlayed.TotalHours).ToString("00"), TapGame.toe.stats.timePlayed.Minutes.ToString("00"), TapGame.toe.stats.timePlayed.Seconds.ToString("00"));
 
         go = GameObject.Find("DaysPlayed");
         t = go.GetComponent<Text>();
@@ -70,7 +70,7 @@ public class GameStatistics : MonoBehaviour
 
         go = GameObject.Find("CurrentRun");
         t = go.GetComponent<Text>();
-        t.text = string.Format("{0}:{1}:{2}", TapGame.toe.stats.currentRun.Hours.ToString("00"), TapGame.toe.stats.currentRun.Minutes.ToString("00"), TapGame.toe.stats.currentRun.Seconds.ToString("00"));
+        t.text = string.Format("{0}:{1}:{2}", ((int)TapGame.toe.stats.currentRun.TotalHours).ToString("00"), TapGame.toe.stats.currentRun.Minutes.ToString("00"), TapGame.toe.stats.currentRun.Seconds.ToString("00"));
         Interface.UpdateAssets();
     }
 

@@ -16,23 +16,23 @@ internal class Numberwang
 
     private static string FormatNumber(long number, bool roundUp)
     {
-        if (number > 1000000000000000)
+        if (number >= 1000000000000000)
         {
             return (Math.Floor(number / 1000000000000000.0)).ToString() + "a";
         }
-        else if (number > 1000000000000)
+        else if (number >= 1000000000000)
         {
             return (Math.Floor(number / 1000000000000.0)).ToString() + "T";
         }
-        else if (number > 1000000000)
+        else if (number >= 1000000000)
         {
             return (Math.Floor(number / 1000000000.0)).ToString() + "B";
         }
-        else if (number > 1000000)
+        else if (number >= 1000000)
         {
             return  (Math.Floor(number / 1000000.0)).ToString() + "M";
         }
-        else if (number > 1000)
+        else if (number >= 1000)
         {
             return (Math.Floor(number / 1000.0)).ToString() + "K";
         }

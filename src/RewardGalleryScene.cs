@@ -32,13 +32,13 @@ public class RewardGalleryScene : MonoBehaviour
     public void PaginationOneClicked(int ButtonNumber)
     {
         Reward reward = TapGame.toe.rewards.rewards[RewardPosterPanel.ActiveRewardGallery];
-        activeButton = ButtonNumber;
 
         // Clicking a page number past the end of the gallery throws, and the empty catch turns
-        // that click into nothing.
+        // that click into nothing, so the page shown stays the active one.
         try
         {
             LoadGallery(reward.gallery[ButtonNumber]);
+            activeButton = ButtonNumber;
             Interface.UpdateAssets();
         }
         catch { }

@@ -25,8 +25,8 @@ public class RewardPosterPanel : MonoBehaviour
 	}
 
     /// <summary>
-    /// If the gallery is already unlocked this opens it; otherwise it pays hearts to unlock it and
-    /// reloads the rewards scene.
+    /// If the gallery is already unlocked this opens it; otherwise, once its level is reached, it
+    /// pays hearts to unlock it and reloads the rewards scene.
     /// </summary>
     public static void UnlockButton(string CreatureName)
     {
@@ -40,7 +40,7 @@ public class RewardPosterPanel : MonoBehaviour
             ActiveRewardGallery = index;
             SceneManager.LoadScene("RewardGallery");
         }
-        else if (TapGame.toe.player.assets.Hearts >= TapGame.toe.rewards.rewards[index].unlockPrice)
+        else if (TapGame.toe.rewards.rewards[index].AvailableAtLevel <= TapGame.toe.currentLevel.levelNumber && TapGame.toe.player.assets.Hearts >= TapGame.toe.rewards.rewards[index].unlockPrice)
         {
             TapGame.toe.rewards.rewards[index].isUnlocked = true;
             TapGame.toe.player.assets.Hearts = TapGame.toe.player.assets.Hearts - TapGame.toe.rewards.rewards[index].unlockPrice;

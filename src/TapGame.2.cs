@@ -58,6 +58,7 @@ public class TapGame : MonoBehaviour {
     public GameObject tutorialPanelOne;
     public GameObject tutorialPanelTwo;
     public GameObject congratsPanel;
+    private string congratsText;
 
     public GameObject enemyAnimatedObject;
     public GameObject enemyStaticObject;
@@ -741,9 +742,10 @@ public class TapGame : MonoBehaviour {
             var tsTxt = String.Format("{1} hours and {2} minutes", toe.stats.currentRun.Days, Math.Floor(toe.stats.currentRun.TotalHours), toe.stats.currentRun.Minutes);
             GameObject txt = GameObject.Find("Congratulations/CongratsText");
             Text txt2 = txt.GetComponent<Text>();
-            // Replaces the {TIMESPAN} placeholder in the panel text. Once it has been replaced,
-            // the placeholder is gone from that text object.
-            txt2.text = txt2.text.Replace("{TIMESPAN}", tsTxt);
+            // Replaces the {TIMESPAN} placeholder in the panel text as it was first shown, so each
+            // run's time replaces the one before.
+            if (congratsText == null) congratsText = txt2.text;
+            txt2.text = congratsText.Replace("{TIMESPAN}", tsTxt);
             toe.stats.currentRun = new TimeSpan(0, 0, 0);
             toe.player.assets.Gold = 0;
             enemyStaticObject.SetActive(false);
@@ -1272,7 +1274,7 @@ public class TapGame : MonoBehaviour {
             congratsPanel.GetComponentsInChildren<Image>()[i].CrossFadeAlpha(0, .5f, false);
         }
 
-        tutorialPanelTwo.GetComponentInChildren<Button>().GetComponent<Image>().color = new Color(1f, 1f, 1f, 0f);
+        congratsPanel.GetComponentInChildren<Button>().GetComponent<Image>().color = new Color(1f, 1f, 1f, 0f);
         StartCoroutine("FadeAwayGameObject", congratsPanel);
 
         enemyStaticObject.SetActive(true);

@@ -131,7 +131,7 @@ public class RewardsOverview
         overview.rewards.Add(new Reward() { AvailableAtLevel = 230, isUnlocked = false, unlockPrice = 10, CreatureName = "CHICKEN", gallery = GalleryReward.GenerateDefaultGalleryList("Chicken", "Electric", 3) });
         overview.rewards.Add(new Reward() { AvailableAtLevel = 240, isUnlocked = false, unlockPrice = 10, CreatureName = "MAMMOTH", gallery = GalleryReward.GenerateDefaultGalleryList("Mammoth", "Earth", 3) });
         overview.rewards.Add(new Reward() { AvailableAtLevel = 250, isUnlocked = false, unlockPrice = 10, CreatureName = "Devil", gallery = GalleryReward.GenerateDefaultGalleryList("Demon", "Dark", 3) });
-        overview.rewards.Add(new Reward() { AvailableAtLevel = 260, isUnlocked = false, unlockPrice = 10, CreatureName = "FROG", gallery = GalleryReward.GenerateDefaultGalleryList("Frog", "Waterr", 3) });
+        overview.rewards.Add(new Reward() { AvailableAtLevel = 260, isUnlocked = false, unlockPrice = 10, CreatureName = "FROG", gallery = GalleryReward.GenerateDefaultGalleryList("Frog", "Water", 3) });
         overview.rewards.Add(new Reward() { AvailableAtLevel = 270, isUnlocked = false, unlockPrice = 10, CreatureName = "FAIRY", gallery = GalleryReward.GenerateDefaultGalleryList("Fairy", "Light", 3) });
         overview.rewards.Add(new Reward() { AvailableAtLevel = 280, isUnlocked = false, unlockPrice = 10, CreatureName = "SQUIRREL", gallery = GalleryReward.GenerateDefaultGalleryList("Squirrel", "Fire", 3) });
         overview.rewards.Add(new Reward() { AvailableAtLevel = 290, isUnlocked = false, unlockPrice = 10, CreatureName = "MONSTER", gallery = GalleryReward.GenerateDefaultGalleryList("Monster", "Fantasy", 3) });

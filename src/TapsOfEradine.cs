@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine;
 
@@ -138,7 +139,34 @@ public class TapsOfEradine
             ms.Write(bytes, 0, bytes.Length);
             ms.Position = 0;
 
-            return new BinaryFormatter().Deserialize(ms);
+            return new BinaryFormatter() { Binder = new SaveBinder() }.Deserialize(ms);
+        }
+    }
+
+    /// <summary>
+    /// A save string is read back only as the game's own types and the values, lists and arrays
+    /// that they hold; any other type in it is refused.
+    /// </summary>
+    private class SaveBinder : SerializationBinder
+    {
+        public override Type BindToType(string assemblyName, string typeName)
+        {
+            Type type = Type.GetType(typeName + ", " + assemblyName);
+            if (type == null || !IsSaveType(type))
+            {
+                throw new SerializationException("Not a type of the save: " + typeName);
+            }
+            return type;
+        }
+
+        private static bool IsSaveType(Type type)
+        {
+            if (type.IsArray)
+                return IsSaveType(type.GetElementType());
+            if (type.IsGenericType)
+                return type.GetGenericTypeDefinition() == typeof(List<>) && IsSaveType(type.GetGenericArguments()[0]);
+            return type.Assembly == typeof(TapsOfEradine).Assembly || type.IsPrimitive || type == typeof(string) ||
+                   type == typeof(DateTime) || type == typeof(TimeSpan) || type == typeof(Guid);
         }
     }
 
@@ -189,13 +217,13 @@ public class TapsOfEradine
 	{
 		newGameStart = true; // trigger any 'new game stuff
 		stats.CompleteCount++; // Hurrah, you have finished through to level 400
-		currentLevel = Level.NextLevel(1, 9);
+		currentLevel = Level.NextLevel(0, 9);
 	}
 
 	internal void BossFailed()
     {
-        currentLevel.bossFailed = true;
         currentLevel = Level.NextLevel(currentLevel.levelNumber - 1, player.CalculateNumberOfEnemies());
+        currentLevel.bossFailed = true;
 	    stats.BossFails++;
 	    KillRandomHelper();
         TapGame.toe.SaveData();
