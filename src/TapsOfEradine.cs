@@ -144,8 +144,8 @@ public class TapsOfEradine
     }
 
     /// <summary>
-    /// A save string is read back only as the game's own types and the values, lists and arrays
-    /// that they hold; any other type in it is refused.
+    /// A save string is read back only as the game's own types, Guid and lists of the game's types;
+    /// any other type in it is refused. Numbers, strings and dates are not bound through here.
     /// </summary>
     private class SaveBinder : SerializationBinder
     {
@@ -161,12 +161,9 @@ public class TapsOfEradine
 
         private static bool IsSaveType(Type type)
         {
-            if (type.IsArray)
-                return IsSaveType(type.GetElementType());
             if (type.IsGenericType)
                 return type.GetGenericTypeDefinition() == typeof(List<>) && IsSaveType(type.GetGenericArguments()[0]);
-            return type.Assembly == typeof(TapsOfEradine).Assembly || type.IsPrimitive || type == typeof(string) ||
-                   type == typeof(DateTime) || type == typeof(TimeSpan) || type == typeof(Guid);
+            return type.Assembly == typeof(TapsOfEradine).Assembly || type == typeof(Guid);
         }
     }
 
